@@ -1,0 +1,11 @@
+namespace TorvoTo.JallaFen.Api.Misc
+{
+    /// <summary>
+    /// The frame types of CAN messages.
+    /// </summary>
+    public enum CANFrameType
+    {
+        Standard,
+        Extended
+    }
+}
