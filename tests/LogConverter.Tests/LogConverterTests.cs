@@ -5,6 +5,7 @@ using TorvoTo.JallaFen.LogConverter.Models.FileWrappers;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -37,11 +38,8 @@ namespace TorvoTo.JallaFen.LogConverter.Tests
             Assert.Equal([ChannelId.Channel1, ChannelId.Channel2], logFileInfo.SENTChannelInfos.Keys);
             Assert.Equal([CANChannelId.CAN2], logFileInfo.CANChannelInfos.Keys);
 
-            using (new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.None))
-            {
-                Assert.Equal(FileState.ErrorFileInUse, new LogFileWrapper(filePath).FileState);
-            }
-
+            using var heldFile = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.None);
+            Assert.Equal(FileState.ErrorFileInUse, new LogFileWrapper(filePath).FileState);
             Assert.Equal(FileState.ErrorNotExist, new LogFileWrapper(filePath + ".missing").FileState);
             Assert.Equal(FileState.ErrorAccessDenied, new LogFileWrapper(Path.GetTempPath()).FileState);
 
@@ -55,7 +53,7 @@ namespace TorvoTo.JallaFen.LogConverter.Tests
         public async Task ConvertingWritesTheSelectedMessagesOrStopsOnAFullDisk()
         {
             var logFileInfo = new LogFileInfo();
-            var filePath = await Load(logFileInfo, logLines);
+            var filePath = await Load(logFileInfo, [.. logLines, .. Enumerable.Repeat("800 CAN CAN1 Extended 0 0", 196)]);
             var logFileConverter = new LogFileConverter();
             logFileConverter.SelectedExporter = logFileConverter.Exporters[1];
             var exportSettings = new ExportSettings
@@ -75,8 +73,8 @@ namespace TorvoTo.JallaFen.LogConverter.Tests
             }
 
             var result = await Convert(exportedFilePath);
-            Assert.Equal((true, 4, 4), (result.Success, result.NumMessagesExported, result.TotalNumMessagesToExport));
-            Assert.Equal([25, 50, 75, 100], progress);
+            Assert.Equal((true, 200, 200), (result.Success, result.NumMessagesExported, result.TotalNumMessagesToExport));
+            Assert.Equal(Enumerable.Range(1, 100), progress);
             Assert.Equal(["Timestamp\tProtocol\tChannel\tFrame type\tID\tValue", "100\tSENT\tChannel1\tFastChannel\t0x0\t0x1A2B3C", "200\tCAN\tCAN2\tStandard\t0x123\t0x1122"], File.ReadAllLines(exportedFilePath));
 
             Assert.Equal(ConvertingErrorType.NotEnoughDiskSpace, (await Convert("/dev/full")).ErrorType);

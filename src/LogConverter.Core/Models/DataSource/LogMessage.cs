@@ -14,7 +14,7 @@ namespace TorvoTo.JallaFen.LogConverter.Models.DataSource
         public string Protocol { get; private set; }
 
         /// <summary>
-        /// Gets the ChannelId or CANChannelId; null, as FrameType, for an unsupported protocol.
+        /// Gets the ChannelId or CANChannelId; null for an unsupported protocol.
         /// </summary>
         public Enum Channel { get; private set; }
 

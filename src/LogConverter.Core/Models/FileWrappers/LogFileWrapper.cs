@@ -15,7 +15,7 @@ namespace TorvoTo.JallaFen.LogConverter.Models.FileWrappers
         }
 
         /// <summary>
-        /// Reads the file's messages, one a line; a line that can't be read gives null.
+        /// Reads a message a line; null for a line that can't be read.
         /// </summary>
         public IEnumerable<LogMessage> ReadMessages()
         {
