@@ -13,7 +13,7 @@ namespace TorvoTo.JallaFen.LogConverter.Tests
 {
     public class LogConverterTests
     {
-        private static readonly string[] logLines = ["100 SENT Channel1 FastChannel 0 1A2B3C", "200 CAN CAN2 Standard 123 1122", "300 LIN LIN1 Frame 0 0", "400 SENT Channel9 FastChannel 0 1", "garbage", "500 CAN 1 Standard 0 1", "600 SENT Channel2 FastChannel 0 1", "700 SENT Channel1 ShortSerial 0 1"];
+        private static readonly string[] logLines = ["100 SENT Channel1 FastChannel 0 1A2B3C", "200 CAN CAN2 Standard 123 1122", "300 LIN LIN1 Frame 0 0", "400 SENT Channel9 FastChannel 0 1", "900 SENT Channel1 FastChannel 0 1 2", "500 CAN 1 Standard 0 1", "600 SENT Channel2 FastChannel 0 1", "700 SENT Channel1 ShortSerial 0 1"];
 
         private class ReportedProgress : List<int>, IProgress<int>
         {
